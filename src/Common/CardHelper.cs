@@ -70,14 +70,13 @@ namespace QuaraNo.Cms.Portal.Cards.Common
         /// <exception cref="InvalidRequestException">The account has no such card that is not declined yet</exception>
         public void Decline(CmsRequestContext requestContext, CardViewModel model)
         {
-            DateTime now = DateTime.Now;
             Int32 declined = this.Database.Execute(
                 $"UPDATE {CardsNotificationFields.TableName} " +
                 $"SET {CardsNotificationFields.DateDeclined.Name} = @now, {CardsNotificationFields.DateModified.Name} = @now " +
                 $"WHERE {CardsNotificationFields.Id} = @id " +
                 $"AND {CardsNotificationFields.FkCmsAccount} = @account " +
                 $"AND {CardsNotificationFields.DateDeclined} IS NULL",
-                new { now, id = model.Id, account = requestContext.AccountId });
+                new { now = DateTime.Now, id = model.Id, account = requestContext.AccountId });
 
             if (declined == 0)
             {
