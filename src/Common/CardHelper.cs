@@ -23,7 +23,7 @@ namespace QuaraNo.Cms.Portal.Cards.Common
         public readonly EntityDatabase Database;
 
         /// <summary>
-        /// Instatiates a new <see cref="CardHelper"/>
+        /// Instantiates a new <see cref="CardHelper"/>
         /// </summary>
         /// <param name="cardSettings">The card switches in force</param>
         /// <param name="database">The database that holds the cards</param>
